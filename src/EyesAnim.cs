@@ -1,0 +1,56 @@
+using UnityEngine;
+
+/// <summary>
+/// Toggles the blink state at random intervals, separately from the face-wash squint.
+/// </summary>
+public class EyesAnim : MonoBehaviour
+{
+    Animator animator;
+    float time;
+    float interval;
+    bool eyesOpen;
+
+    #region Unity Event Functions
+    private void Start()
+    {
+        animator = GetComponent<Animator>();
+
+        // The integer overload excludes the upper bound, so this is 1 or 2 seconds; the later call
+        // always gives exactly 1.
+        interval = Random.Range(1, 3);
+    }
+
+    private void Update()
+    {
+        if (Time.time - time > interval)
+        {
+            time = Time.time;
+            interval = Random.Range(1, 2);
+
+            if (!eyesOpen)
+            {
+                // eyesOpen is inverted with respect to the parameter: true right after closing the
+                // eyes.
+                animator.SetBool("EyesClose", true);
+                eyesOpen = true;
+            }
+            else
+            {
+                animator.SetBool("EyesClose", false);
+                eyesOpen = false;
+            }
+        }
+    }
+    #endregion
+
+    public void CloseEyes()
+    {
+        animator.SetBool("Twinkle", true);
+    }
+
+    public void Normal()
+    {
+        animator.SetBool("Twinkle", false);
+    }
+
+}
