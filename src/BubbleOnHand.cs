@@ -1,10 +1,11 @@
 using UnityEngine;
 
-public class BubbleBig : MonoBehaviour {
+public class BubbleOnHand : MonoBehaviour {
 	bool isActive = false;
 	RoleState role;
 	// Use this for initialization
 	void Start () {
+		role = transform.parent.GetComponent<RoleState>();
 		foreach (Transform t in transform){
 			if(t != transform){
 				t.gameObject.SetActive(false);
@@ -37,7 +38,7 @@ public class BubbleBig : MonoBehaviour {
 		}
 		if(g.tag =="Soap")
 			g.GetComponent<Soap>().MoveBack();
-		Camera.main.GetComponent<FellowControllerOfBathRoom>().TimeToFlushing();
+		Camera.main.GetComponent<FellowController>().TapActive();
 		isActive = true;
 	}	
 	public void BubbleDisAppear(){
