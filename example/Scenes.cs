@@ -9,6 +9,8 @@ public static partial class Scenes {
 		Engine.Reset ();
 		if (name == "title")
 			Title ();
+		else if (name == "washroom")
+			Washroom ();
 		else
 			return false;
 		return true;

@@ -20,4 +20,10 @@ static class Player {
 	public static int Count (string logged) {
 		return Engine.Log.Count (line => line.EndsWith (logged));
 	}
+
+	/// <summary>Holding a piece on the spot, moves it back and forth, a rub each half second.</summary>
+	public static void Rub (float x, float y, int rubs) {
+		for (int i = 0; i < rubs; i++)
+			Play ("wait 0.5", "move " + (Input.mousePosition.x == x ? x + 60 : x) + " " + y);
+	}
 }
