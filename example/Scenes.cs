@@ -11,6 +11,8 @@ public static partial class Scenes {
 			Title ();
 		else if (name == "washroom")
 			Washroom ();
+		else if (name == "laundry")
+			Laundry ();
 		else
 			return false;
 		return true;
