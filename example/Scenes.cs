@@ -13,6 +13,8 @@ public static partial class Scenes {
 			Washroom ();
 		else if (name == "laundry")
 			Laundry ();
+		else if (name == "bathroom")
+			Bathroom ();
 		else
 			return false;
 		return true;

@@ -19,6 +19,11 @@ namespace UnityEngine {
 		public static Vector3 operator * (Vector3 a, float k) { return new Vector3 (a.x * k, a.y * k, a.z * k); }
 		public static Vector3 operator * (float k, Vector3 a) { return a * k; }
 
+		public static bool operator == (Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
+		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
+		public override bool Equals (object other) { return other is Vector3 v && this == v; }
+		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () << 2 ^ z.GetHashCode () >> 2; }
+
 		public static float Distance (Vector3 a, Vector3 b) {
 			Vector3 d = a - b;
 			return (float)Math.Sqrt (d.x * d.x + d.y * d.y + d.z * d.z);

@@ -1,6 +1,7 @@
 // Replacement for the iTween plug-in, written from its callers here: MoveTo, ScaleTo and RotateTo
 // take an object to the target over the given seconds, PunchScale grows it by the amount and back,
 // a step each frame of the stand-in engine. A new tween of the same kind replaces the running one.
+// Nothing is drawn: each tween is logged as it starts.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -33,7 +34,9 @@ public class iTween {
 	}
 
 	static void Begin (GameObject target, string kind, Vector3 from, Vector3 to, float time) {
-		Engine.Print (target.name + ": " + kind + " to " + to + " in " + time + " s");
+		// Restarting the same tween each frame, as a held piece does, is logged once.
+		if (running.RemoveAll (t => t.target == target && t.kind == kind && t.to == to) == 0)
+			Engine.Print (target.name + ": " + kind + " to " + to + " in " + time + " s");
 		running.RemoveAll (t => t.target == target && t.kind == kind);
 		running.Add (new iTween { target = target, kind = kind, from = from, to = to, begun = Time.time, time = time });
 	}
