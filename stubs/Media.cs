@@ -91,14 +91,16 @@ namespace UnityEngine {
 	}
 
 	public class Material {
-		internal string owner;
+		readonly string owner;
 		Color materialColor = Color.white;
+
+		internal Material (string owner) { this.owner = owner; }
 
 		public Color color {
 			get { return materialColor; }
 			set {
 				materialColor = value;
-				Engine.PrintAlpha (owner, value);
+				Engine.Print (owner + ": alpha " + value.a.ToString ("0.00"));
 			}
 		}
 	}
@@ -106,18 +108,10 @@ namespace UnityEngine {
 	public class Renderer : Component {
 		Material shared;
 
-		public Material material { get { return shared ?? (shared = new Material { owner = name }); } }
+		public Material material { get { return shared ?? (shared = new Material (name)); } }
 	}
 
 	public class SpriteRenderer : Renderer {
-		Color spriteColor = Color.white;
-
-		public Color color {
-			get { return spriteColor; }
-			set {
-				spriteColor = value;
-				Engine.PrintAlpha (name, value);
-			}
-		}
+		public Color color { get { return material.color; } set { material.color = value; } }
 	}
 }

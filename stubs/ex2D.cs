@@ -8,15 +8,14 @@ public class exSpriteAnimClip {
 }
 
 public class exSprite : MonoBehaviour {
-	Color spriteColor = Color.white;
+	Material tint;
 
 	public Color color {
-		get { return spriteColor; }
-		set {
-			spriteColor = value;
-			Engine.PrintAlpha (name, value);
-		}
+		get { return Tint ().color; }
+		set { Tint ().color = value; }
 	}
+
+	Material Tint () { return tint ?? (tint = new Material (name)); }
 }
 
 public class exSpriteAnimation : MonoBehaviour {
