@@ -50,10 +50,11 @@ public class LaundryTests {
 	public void PowderStopsAtTwentyAndOnlyOnceTheWasherIsFull () {
 		Player.Start ("laundry");
 		Transform powder = GameObject.Find ("Powder").transform;
-		Player.Play ("down 312 584", "wait 0.5", "up");
-		Assert.Equal (190f, powder.position.y, 3);
-		foreach (int x in clothX)
+		foreach (int x in clothX) {
+			Player.Play ("down 312 584", "wait 0.2", "up");
+			Assert.Equal (190f, powder.position.y, 3);
 			Player.Play ("down " + x + " 84", "move 312 384", "up");
+		}
 		Player.Play ("down 312 584", "wait 1", "up");
 		Assert.Equal (210f, powder.position.y, 3);
 		Assert.Equal (1, Player.Count ("PowderBox: play close"));
