@@ -4,9 +4,7 @@ using UnityEngine;
 
 public static partial class Scenes {
 	static void Bathroom () {
-		GameObject camera = MainCamera ();
-		FellowControllerOfBathRoom fellow = camera.AddComponent<FellowControllerOfBathRoom> ();
-		camera.AddComponent<AudioSource> ();
+		FellowControllerOfBathRoom fellow = MainCamera<FellowControllerOfBathRoom> ();
 		fellow.Baby = Make ("Baby", 0, 100);
 		Baby baby = fellow.Baby.AddComponent<Baby> ();
 		fellow.Baby.AddComponent<Animator> ();

@@ -4,9 +4,7 @@ using UnityEngine;
 
 public static partial class Scenes {
 	static void Laundry () {
-		GameObject camera = MainCamera ();
-		FellowControllerOfWasher fellow = camera.AddComponent<FellowControllerOfWasher> ();
-		camera.AddComponent<AudioSource> ();
+		FellowControllerOfWasher fellow = MainCamera<FellowControllerOfWasher> ();
 		fellow.wow = Clip ("wow");
 		fellow.Scene = Make ("Scene", 0, 0);
 		fellow.Washer = Washer (fellow.Scene);

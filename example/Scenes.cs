@@ -46,6 +46,13 @@ public static partial class Scenes {
 		return camera;
 	}
 
+	/// <summary>The camera of a room: its controller script, and the sound source the baby speaks through.</summary>
+	static T MainCamera<T> () where T : Component, new () {
+		GameObject camera = MainCamera ();
+		camera.AddComponent<AudioSource> ();
+		return camera.AddComponent<T> ();
+	}
+
 	static GameObject ReturnButton () {
 		GameObject button = Make ("Button", 450, 320);
 		button.AddComponent<ButtonReturn> ();

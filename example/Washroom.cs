@@ -4,9 +4,7 @@ using UnityEngine;
 
 public static partial class Scenes {
 	static void Washroom () {
-		GameObject camera = MainCamera ();
-		FellowController fellow = camera.AddComponent<FellowController> ();
-		camera.AddComponent<AudioSource> ();
+		FellowController fellow = MainCamera<FellowController> ();
 		fellow.Role = Role ();
 		fellow.Tap = Tap (fellow.Role.transform.FindChild ("Bubble").gameObject);
 		fellow.HelperObject = MakeHelper (-450, 250);
