@@ -15,7 +15,7 @@ public class CoverTouch : MonoBehaviour {
             collider.Raycast(ray, out hitInfo, 250);
             if (hitInfo.transform != null)
             {
-                audio.Play();
+                AudioSource.PlayClipAtPoint(audio.clip, transform.position);
                 Destroy(gameObject);
             }
         }

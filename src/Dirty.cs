@@ -20,9 +20,9 @@ public class Dirty : MonoBehaviour {
 
     private void OnTriggerStay(Collider other)
     {
-		// Rubbing is rate-limited: at least 0.1 seconds and 50 world units of movement between
+		// Rubbing is rate-limited: at least 0.5 seconds and 50 world units of movement between
 		// fades, so holding still never fades it.
-		if(other.gameObject == tool && Time.time - time >= 0.1f) {
+		if(other.gameObject == tool && Time.time - time >= 0.5f) {
 			if(Vector3.Distance(other.transform.position,pos) >= 50) {
 
 				renderer.material.color = new Color(renderer.material.color.r, renderer.material.color.g, renderer.material.color.b, renderer.material.color.a - 0.1f);

@@ -15,8 +15,7 @@ public class EyesAnim : MonoBehaviour
     {
         animator = GetComponent<Animator>();
 
-        // The integer overload excludes the upper bound, so this is 1 or 2 seconds; the later call
-        // always gives exactly 1.
+        // The integer overload excludes the upper bound, so this is 1 or 2 seconds.
         interval = Random.Range(1, 3);
     }
 
@@ -25,7 +24,7 @@ public class EyesAnim : MonoBehaviour
         if (Time.time - time > interval)
         {
             time = Time.time;
-            interval = Random.Range(1, 2);
+            interval = Random.Range(1, 3);
 
             if (!eyesOpen)
             {

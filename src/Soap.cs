@@ -16,7 +16,7 @@ public class Soap : MonoBehaviour
     {
         if (other.gameObject.name == "Bubble")
         {
-            pos = other.transform.position;
+            pos = transform.position;
         }
     }
 

@@ -64,6 +64,6 @@ public class Vessel : MonoBehaviour {
 	}
 
 	public void HadAir(){
-		canPickUp = true;//现在一件拿完之后不会回来了
+		canPickUp = clothNum >= 0;//现在一件拿完之后不会回来了
 	}
 }

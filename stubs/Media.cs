@@ -34,6 +34,16 @@ namespace UnityEngine {
 				Engine.Print (name + ": stop " + clip.name);
 			playing = false;
 		}
+
+		/// <summary>Plays the clip from an object of its own, which goes when the clip ends.</summary>
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) {
+			GameObject shot = new GameObject ("One shot audio");
+			shot.transform.position = position;
+			AudioSource source = shot.AddComponent<AudioSource> ();
+			source.clip = clip;
+			source.Play ();
+			Destroy (shot, clip.length);
+		}
 	}
 
 	/// <summary>Loads from the Resources folder beside the program: a .wav sound or a .prefab.</summary>

@@ -41,6 +41,16 @@ public class BathroomTests {
 	}
 
 	[Fact]
+	public void SteadyRubbingLathersEachPartBeforeItsDirtFades () {
+		LatherTheBall ();
+		Player.Play ("wait 0.5", "down 512 334");
+		foreach (int[] at in new [] { new [] { 512, 544 }, new [] { 262, 234 }, new [] { 762, 234 } })
+			for (int i = 0; i < 20; i++)
+				Player.Play ("wait 0.1", "move " + (at [0] + i % 2 * 60) + " " + at [1]);
+		Assert.Equal (1, Player.Count ("Baby: Animator trigger Flushing"));
+	}
+
+	[Fact]
 	public void TapsOnTheHeadAndArmsFireTheirTriggersAndTheCoverGoesWithItsSound () {
 		Player.Start ("bathroom");
 		Player.Play ("down 512 684", "up", "down 262 584", "up", "down 762 584", "up", "down 512 500", "up");
@@ -48,7 +58,7 @@ public class BathroomTests {
 		Assert.Equal (1, Player.Count ("Baby: Animator trigger L"));
 		Assert.Equal (1, Player.Count ("Baby: Animator trigger R"));
 		Player.Play ("down 112 684", "up");
-		Assert.Equal (1, Player.Count ("Cover: play cover"));
+		Assert.Equal (1, Player.Count ("One shot audio: play cover"));
 		Assert.Null (GameObject.Find ("Cover"));
 	}
 

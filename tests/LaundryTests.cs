@@ -44,6 +44,8 @@ public class LaundryTests {
 		Assert.Equal (1, Player.Count ("Main Camera: play wow"));
 		Player.Play ("wait 0.3");
 		Assert.Equal (1, Player.Count ("Button: scale to (1.2, 1.2, 1.2) in 0.5 s"));
+		Player.Play ("down 762 84", "up");
+		Assert.DoesNotContain (Engine.Log, line => line.Contains ("Exception"));
 	}
 
 	[Fact]

@@ -109,6 +109,7 @@ public class WashroomTests {
 		Assert.Equal (1, Player.Count ("Towel: move to (1024, 120, -10) in 1 s"));
 		Assert.Equal (1, Player.Count ("Role: Animator WashHand = false"));
 		Assert.Equal (1, Player.Count ("Button: scale to (1.2, 1.2, 1.2) in 0.5 s"));
+		Player.Play ("wait 3");
 		Assert.True (Player.Count ("Eyes: Animator EyesClose = true") >= 2);
 		Assert.True (Player.Count ("Eyes: Animator EyesClose = false") >= 2);
 	}
