@@ -8,8 +8,9 @@ public static partial class Scenes {
 		fellow.wow = Clip ("wow");
 		fellow.Scene = Make ("Scene", 0, 0);
 		fellow.Washer = Washer (fellow.Scene);
-		Make ("Vessel", 250, -50, 0, "Vessal", fellow.Scene).AddComponent<Vessel> ();
-		Box (GameObject.Find ("Vessel"), 250, 150);
+		GameObject vessel = Make ("Vessel", 250, -50, 0, "Vessal", fellow.Scene);
+		vessel.AddComponent<Vessel> ();
+		Box (vessel, 250, 150);
 		GameObject[] pages = new GameObject[4];
 		for (int i = 0; i < 4; i++) {
 			pages [i] = Make ("Page" + (i + 1), -375 + 250 * i, 500, 0, "Page", fellow.Scene);

@@ -14,7 +14,7 @@ public class Washer : MonoBehaviour {
 	Animator timerAnimator;
 	GameObject powerButton;
 	GameObject helper;
-	Vector3 helperStarPos;
+	Vector3 helperStartPos;
 	RaycastHit hitInfo;
 
 	void Start () {
@@ -22,7 +22,7 @@ public class Washer : MonoBehaviour {
 		timerAnimator = transform.FindChild ("Timer").GetComponent<Animator> ();
 		powerButton = transform.FindChild ("PowerButton").gameObject;
 		helper = Camera.main.GetComponent<FellowControllerOfWasher> ().Helper;
-		helperStarPos = helper.transform.position;
+		helperStartPos = helper.transform.position;
 	}
 
 	void Update () {
@@ -82,6 +82,6 @@ public class Washer : MonoBehaviour {
 	}
 
 	public void HelperMoveBack(){
-		iTween.MoveTo (helper, helperStarPos, 1);
+		iTween.MoveTo (helper, helperStartPos, 1);
 	}
 }

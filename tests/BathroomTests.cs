@@ -2,6 +2,9 @@ using UnityEngine;
 using Xunit;
 
 public class BathroomTests {
+	/// <summary>Screen positions of the belly and the legs.</summary>
+	static readonly int[][] partsAt = { new [] { 512, 544 }, new [] { 262, 234 }, new [] { 762, 234 } };
+
 	/// <summary>The ball to the centre, the cream beside it, four rubs: the ball is ready.</summary>
 	static void LatherTheBall () {
 		Player.Start ("bathroom");
@@ -20,13 +23,13 @@ public class BathroomTests {
 		Assert.Equal (1, Player.Count ("BathCream: move to (800, 0, -8) in 1 s"));
 		Player.Play ("wait 0.5", "down 512 334");
 		string[] parts = { "Belly", "LeftLeg", "RightLeg" };
-		int[,] at = { { 512, 544 }, { 262, 234 }, { 762, 234 } };
 		for (int i = 0; i < 3; i++) {
-			Player.Play ("move " + at [i, 0] + " " + at [i, 1]);
-			Player.Rub (at [i, 0], at [i, 1], 2);
+			int[] at = partsAt [i];
+			Player.Play ("move " + at [0] + " " + at [1]);
+			Player.Rub (at [0], at [1], 2);
 			Assert.Equal (1, Player.Count (parts [i] + "Bubble3: SetActive(true)"));
 			Assert.Equal (1, Player.Count (parts [i] + "Dirty: alpha 0.80"));
-			Player.Rub (at [i, 0], at [i, 1], 1);
+			Player.Rub (at [0], at [1], 1);
 			Assert.Null (GameObject.Find (parts [i] + "Dirty"));
 		}
 		Assert.Equal (1, Player.Count ("BathBall: move to (1024, -150, -10) in 1 s"));
@@ -44,7 +47,7 @@ public class BathroomTests {
 	public void SteadyRubbingLathersEachPartBeforeItsDirtFades () {
 		LatherTheBall ();
 		Player.Play ("wait 0.5", "down 512 334");
-		foreach (int[] at in new [] { new [] { 512, 544 }, new [] { 262, 234 }, new [] { 762, 234 } })
+		foreach (int[] at in partsAt)
 			for (int i = 0; i < 20; i++)
 				Player.Play ("wait 0.1", "move " + (at [0] + i % 2 * 60) + " " + at [1]);
 		Assert.Equal (1, Player.Count ("Baby: Animator trigger Flushing"));
