@@ -34,7 +34,7 @@ public class DirtyOnFace : MonoBehaviour
             if (!firstTime)
             {
                 firstTime = true;
-                fellowController.BabySay((AudioClip)Resources.Load("Sound/BabySound/xi_lian_manzu") as AudioClip);
+                fellowController.BabySay(Resources.Load("Sound/BabySound/xi_lian_manzu") as AudioClip);
             }
         }
     }
@@ -63,7 +63,7 @@ public class DirtyOnFace : MonoBehaviour
             // object is destroyed.
             if (sprite.color.a <= 0)
             {
-                fellowController.BabySay((AudioClip)Resources.Load("Sound/BabySound/xi_lian_yahoo") as AudioClip);
+                fellowController.BabySay(Resources.Load("Sound/BabySound/xi_lian_yahoo") as AudioClip);
                 other.GetComponent<DragAble>().Ok();
                 fellowController.Win();
                 Destroy(gameObject);

@@ -71,7 +71,7 @@ public class FellowController : MonoBehaviour {
                 // The surprise line plays on the first soap tap only.
                 if (!firstTimeSoap)
                 {
-                    BabySay((AudioClip)Resources.Load("Sound/BabySound/O_Sprize") as AudioClip);
+                    BabySay(Resources.Load("Sound/BabySound/O_Sprize") as AudioClip);
                     firstTimeSoap = true;
                 }
             }
