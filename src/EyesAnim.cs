@@ -8,7 +8,7 @@ public class EyesAnim : MonoBehaviour
     Animator animator;
     float time;
     float interval;
-    bool eyesOpen;
+    bool eyesClosed;
 
     #region Unity Event Functions
     private void Start()
@@ -26,17 +26,15 @@ public class EyesAnim : MonoBehaviour
             time = Time.time;
             interval = Random.Range(1, 3);
 
-            if (!eyesOpen)
+            if (!eyesClosed)
             {
-                // eyesOpen is inverted with respect to the parameter: true right after closing the
-                // eyes.
                 animator.SetBool("EyesClose", true);
-                eyesOpen = true;
+                eyesClosed = true;
             }
             else
             {
                 animator.SetBool("EyesClose", false);
-                eyesOpen = false;
+                eyesClosed = false;
             }
         }
     }

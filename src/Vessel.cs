@@ -46,10 +46,10 @@ public class Vessel : MonoBehaviour {
 	//pick up an cloth,这个方法对与存储容器进行了逻辑的处理，而没有监听touch
 	void PickUpAnCloth(){
 		// Hands out from the top slot down: 3, 2, 1, 0.
-		ClothTouch a = cloths [clothNum].GetComponent<ClothTouch> ();
-		a.itCanUse ();//衣服是可用的
-		a.Clean ();//设置衣服的干净的提取
-		a.Messeger (gameObject);//在调用前给CS类里面赋一个值
+		ClothTouch cloth = cloths [clothNum].GetComponent<ClothTouch> ();
+		cloth.itCanUse ();//衣服是可用的
+		cloth.Clean ();//设置衣服的干净的提取
+		cloth.Messeger (gameObject);//在调用前给CS类里面赋一个值
 		cloths[clothNum].transform.parent = null;//让衣服去除仿生关系
 		clothNum --;
 		// One garment at a time; HadAir enables the next once it is hung.
