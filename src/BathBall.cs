@@ -87,7 +87,7 @@ public class BathBall : TouchBase {
 	public void OK(){
 		iTween.ScaleTo(gameObject, Vector3.one*0.5f, 0.2f);
 		MoveBack();
-		// Removes only this component, so the ball object stays in the scene after moving away.
+		// The component goes at once; MoveBack removes the ball after its one-second slide.
 		Destroy(this);
 	}
 }

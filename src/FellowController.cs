@@ -57,8 +57,7 @@ public class FellowController : MonoBehaviour {
     {
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
-        // hitInfo is a field, so a miss can leave the previous hit in place; the check below reads
-        // whatever it holds.
+        // A miss clears hitInfo, so only a tap on an object goes on.
         Physics.Raycast(ray, out hitInfo, 250);
         if (hitInfo.transform)
         {

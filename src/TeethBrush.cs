@@ -55,8 +55,7 @@ public class TeethBrush : TouchBase
 
     private void Update()
     {
-        // canUse comes from TouchBase; nothing here sets it, so the brush stays idle until
-        // something does.
+        // canUse comes from TouchBase and is true unless something clears it.
         if (!canUse)
             return;
 
@@ -155,7 +154,7 @@ public class TeethBrush : TouchBase
     public void Ok()
     {
         MoveBack();
-        // Only the component is removed; the object stays, moved back by the base class.
+        // The component goes at once; MoveBack removes the object after its one-second slide.
         Destroy(this);
     }
 
